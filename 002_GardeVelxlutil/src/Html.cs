@@ -828,7 +828,7 @@ namespace GardeVel.xl.util {
             }
             if ((this.endCol == -1)) {
                 int col = 0;
-                for (int row = this.startRow; row < this.endRow; row++) {
+                for (int row = this.startRow; row <= this.endRow; row++) {
                     if (datasheet.getRow(row).Length > col) {
                         col = datasheet.getRow(row).Length;
                     }
@@ -1477,7 +1477,7 @@ namespace GardeVel.xl.util {
             }
             if ((this.endCol == -1)) {
                 int col = 0;
-                for (int row = this.startRow; row < this.endRow; row++) {
+                for (int row = this.startRow; row <= this.endRow; row++) {
                     if (datasheet.getRow(row).Length > col) {
                         col = datasheet.getRow(row).Length;
                     }
@@ -2018,7 +2018,7 @@ namespace GardeVel.xl.util {
             }
             if ((this.endCol == -1)) {
                 int col = 0;
-                for (int row = this.startRow; row < this.endRow; row++) {
+                for (int row = this.startRow; row <= this.endRow; row++) {
                     if (datasheet.getRow(row).Length > col) {
                         col = datasheet.getRow(row).Length;
                     }
@@ -2726,7 +2726,7 @@ namespace GardeVel.xl.util {
             }
             if ((this.endCol == -1)) {
                 int col = 0;
-                for (int row = this.startRow; row < this.endRow; row++) {
+                for (int row = this.startRow; row <= this.endRow; row++) {
                     if (datasheet.getRow(row).Length > col) {
                         col = datasheet.getRow(row).Length;
                     }
