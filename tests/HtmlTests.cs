@@ -49,6 +49,7 @@ public class HtmlTests {
             b2.SetCellValue("Warning");
             b2.CellStyle = redStyle;
             Put(sheet, 2, 2).SetCellValue("Last");
+            Put(sheet, 2, 0).SetCellValue("<script>x</script>");
         });
         String path = Path.GetTempFileName();
         new Html(wb, 0, 0, 0, 2, 2).CreateHtmlFile(path, "Heading", "Title");
@@ -58,6 +59,8 @@ public class HtmlTests {
         Assert.Contains("<STRONG>Name</STRONG>", page);
         Assert.Contains("color:#FF0000'>Warning</P>", page);
         Assert.Contains("Last", page);
+        Assert.Contains("&lt;script&gt;x&lt;/script&gt;", page);
+        Assert.DoesNotContain("<script>", page);
         for (int row = 1; row <= 3; row++) {
             Assert.Contains("'>" + row + "</TD>", page);
         }
@@ -69,16 +72,18 @@ public class HtmlTests {
             Put(sheet, 0, 0).SetCellValue(2);
             Put(sheet, 1, 0).SetCellValue(3);
             Put(sheet, 0, 1).SetCellFormula("SUM(A1:A2)");
+            Put(sheet, 0, 2).SetCellFormula("IF(A1>1,\"it's\",\"no\")");
             ICell noted = Put(sheet, 1, 1);
             noted.SetCellValue("seen");
             IComment comment = sheet.CreateDrawingPatriarch().CreateCellComment(new HSSFClientAnchor(0, 0, 0, 0, 3, 1, 5, 4));
-            comment.String = new HSSFRichTextString("checked by hand");
+            comment.String = new HSSFRichTextString("checked by 'O' <b>hand</b>");
             noted.CellComment = comment;
         });
-        String table = new Html(wb, 0, 0, 0, 1, 1, true, true, false, true, true, false).CreateHtmlTable();
+        String table = new Html(wb, 0, 0, 0, 1, 2, true, true, false, true, true, false).CreateHtmlTable();
         Assert.Contains("TITLE='Formula: SUM(A1:A2)'", table);
         Assert.Contains(">5</P>", table);
-        Assert.Contains("TITLE='checked by hand'", table);
+        Assert.Contains("TITLE='Formula: IF(A1&gt;1,&quot;it&#39;s&quot;,&quot;no&quot;)'", table);
+        Assert.Contains("TITLE='checked by &#39;O&#39; &lt;b&gt;hand&lt;/b&gt;'", table);
         Assert.Contains("'>1</TD></TR>", table);
         Assert.Contains("'>2</TD></TR>", table);
         Assert.DoesNotContain("<TR ALIGN='RIGHT' NOWRAP>", table);
@@ -129,6 +134,9 @@ public class HtmlTests {
             Put(sheet, 1, 2).SetCellValue("far corner");
         });
         Assert.Contains("far corner", new Html(wb, 0, "").CreateHtmlTable());
+        MemoryStream page = new MemoryStream();
+        new Html(wb, 0, "").CreateHtmlFile(page, "", "");
+        Assert.Contains("far corner", System.Text.Encoding.Unicode.GetString(page.ToArray()));
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 namespace GardeVel.xl.util {
     using System;
     using System.IO;
+    using System.Net;
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Collections;
@@ -779,7 +780,7 @@ namespace GardeVel.xl.util {
         /// <param name="heading">The HTML Heading (center of page) - inserted prior to Sheet HTML infomation.</param>
         /// <param name="title">The HTML Title - Single line HTML string.</param>
         public void CreateStyledHtmlFile(String htmlFile, String heading, String title) {
-            FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
+            using FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
             this.CreateStyledHtmlFile(dest, heading, title, bm.fe(""), "", bm.fe(""), "");
         }
         
@@ -792,7 +793,7 @@ namespace GardeVel.xl.util {
         /// <param name="tableColor">The HTML Table background colour - default lightgrey.</param>
         /// <param name="tableImageFile">The HTML Table background image - default none.</param>
         public void CreateStyledHtmlFile(String htmlFile, String heading, String title, String backgroundColor, String backgroundImageFile, String tableColor, String tableImageFile) {
-            FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
+            using FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
             this.CreateStyledHtmlFile(dest, heading, title, backgroundColor, backgroundImageFile, tableColor, tableImageFile);
         }
         
@@ -1098,7 +1099,7 @@ namespace GardeVel.xl.util {
                             CellFeatures cf = cell.getCellFeatures();
                             if ((cf.getComment() != null)) {
                                 strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAA=="));
-                                strBuf.Append(cf.getComment().Replace(bm.fe("CgA="), bm.fe("DQA=")));
+                                strBuf.Append(WebUtility.HtmlEncode(cf.getComment().Replace(bm.fe("CgA="), bm.fe("DQA="))));
                                 if (style.getWrap()) {
                                     strBuf.Append(bm.fe(""));
                                 }
@@ -1123,7 +1124,7 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = fc.getFormula();
+                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
                                         strBuf.Append(ftstr);
                                         strBuf.Append(bm.fe("JwA="));
@@ -1145,7 +1146,7 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = fc.getFormula();
+                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
                                     strBuf.Append(ftstr);
                                     strBuf.Append(bm.fe("JwA="));
@@ -1167,7 +1168,7 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = fc.getFormula();
+                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
                                 strBuf.Append(ftstr);
                                 strBuf.Append(bm.fe("JwA="));
@@ -1349,6 +1350,7 @@ namespace GardeVel.xl.util {
                     else {
                         cellval = cell.getContents();
                     }
+                    cellval = WebUtility.HtmlEncode(cellval);
                     if (this.IsEmailAddress(cellval)) {
                         cellval = (bm.fe("PABBACAASABSAEUARgAgAD0AIAAnAG0AYQBpAGwAdABvADoA") + cellval + bm.fe("JwA+") + cellval + bm.fe("PAAvAEEAPgA="));
                     }
@@ -1428,7 +1430,7 @@ namespace GardeVel.xl.util {
         /// <param name="heading">The HTML Heading (center of page) - inserted prior to Sheet HTML infomation.</param>
         /// <param name="title">The HTML Title - Single line HTML string.</param>
         public void CreateHtmlFile(String htmlFile, String heading, String title) {
-            FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
+            using FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
             this.CreateHtmlFile(dest, heading, title, bm.fe(""), "", bm.fe(""), "");
         }
         
@@ -1441,7 +1443,7 @@ namespace GardeVel.xl.util {
         /// <param name="tableColor">The HTML Table background colour - default lightgrey.</param>
         /// <param name="tableImageFile">The HTML Table background image - default none.</param>
         public void CreateHtmlFile(String htmlFile, String heading, String title, String backgroundColor, String backgroundImageFile, String tableColor, String tableImageFile) {
-            FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
+            using FileStream dest = new FileStream(htmlFile, FileMode.Create, FileAccess.Write);
             this.CreateHtmlFile(dest, heading, title, backgroundColor, backgroundImageFile, tableColor, tableImageFile);
         }
         
@@ -1624,7 +1626,7 @@ namespace GardeVel.xl.util {
                             CellFeatures cf = cell.getCellFeatures();
                             if ((cf.getComment() != null)) {
                                 strBuf.Append(" TITLE=\'");
-                                strBuf.Append(cf.getComment().Replace("\n", "\r"));
+                                strBuf.Append(WebUtility.HtmlEncode(cf.getComment().Replace("\n", "\r")));
                                 if (style.getWrap()) {
                                     strBuf.Append("\'>");
                                 }
@@ -1649,7 +1651,7 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = fc.getFormula();
+                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(" TITLE=\'Formula: ");
                                         strBuf.Append(ftstr);
                                         strBuf.Append("\'");
@@ -1671,7 +1673,7 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = fc.getFormula();
+                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(" TITLE=\'Formula: ");
                                     strBuf.Append(ftstr);
                                     strBuf.Append("\'");
@@ -1693,7 +1695,7 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = fc.getFormula();
+                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(" TITLE=\'Formula: ");
                                 strBuf.Append(ftstr);
                                 strBuf.Append("\'");
@@ -1881,6 +1883,7 @@ namespace GardeVel.xl.util {
                     else {
                         cellval = cell.getContents();
                     }
+                    cellval = WebUtility.HtmlEncode(cellval);
                     if (this.IsEmailAddress(cellval)) {
                         cellval = ("<A HREF = \'mailto:" + cellval + "\'>" + cellval + "</A>");
                     }
@@ -2352,7 +2355,7 @@ namespace GardeVel.xl.util {
                             CellFeatures cf = cell.getCellFeatures();
                             if ((cf.getComment() != null)) {
                                 strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAA=="));
-                                strBuf.Append(cf.getComment().Replace(bm.fe("CgA="), bm.fe("DQA=")));
+                                strBuf.Append(WebUtility.HtmlEncode(cf.getComment().Replace(bm.fe("CgA="), bm.fe("DQA="))));
                                 if (style.getWrap()) {
                                     strBuf.Append(bm.fe(""));
                                 }
@@ -2377,7 +2380,7 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = fc.getFormula();
+                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
                                         strBuf.Append(ftstr);
                                         strBuf.Append(bm.fe("JwA="));
@@ -2399,7 +2402,7 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = fc.getFormula();
+                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
                                     strBuf.Append(ftstr);
                                     strBuf.Append(bm.fe("JwA="));
@@ -2421,7 +2424,7 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = fc.getFormula();
+                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
                                 strBuf.Append(ftstr);
                                 strBuf.Append(bm.fe("JwA="));
@@ -2603,6 +2606,7 @@ namespace GardeVel.xl.util {
                     else {
                         cellval = cell.getContents();
                     }
+                    cellval = WebUtility.HtmlEncode(cellval);
                     if (this.IsEmailAddress(cellval)) {
                         cellval = (bm.fe("PABBACAASABSAEUARgAgAD0AIAAnAG0AYQBpAGwAdABvADoA") + cellval + bm.fe("JwA+") + cellval + bm.fe("PAAvAEEAPgA="));
                     }
@@ -2918,7 +2922,7 @@ namespace GardeVel.xl.util {
                             CellFeatures cf = cell.getCellFeatures();
                             if ((cf.getComment() != null)) {
                                 strBuf.Append(" TITLE=\'");
-                                strBuf.Append(cf.getComment().Replace("\n", "\r"));
+                                strBuf.Append(WebUtility.HtmlEncode(cf.getComment().Replace("\n", "\r")));
                                 if (style.getWrap()) {
                                     strBuf.Append("\'>");
                                 }
@@ -2943,7 +2947,7 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = fc.getFormula();
+                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(" TITLE=\'Formula: ");
                                         strBuf.Append(ftstr);
                                         strBuf.Append("\'");
@@ -2965,7 +2969,7 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = fc.getFormula();
+                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(" TITLE=\'Formula: ");
                                     strBuf.Append(ftstr);
                                     strBuf.Append("\'");
@@ -2987,7 +2991,7 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = fc.getFormula();
+                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(" TITLE=\'Formula: ");
                                 strBuf.Append(ftstr);
                                 strBuf.Append("\'");
@@ -3175,6 +3179,7 @@ namespace GardeVel.xl.util {
                     else {
                         cellval = cell.getContents();
                     }
+                    cellval = WebUtility.HtmlEncode(cellval);
                     if (this.IsEmailAddress(cellval)) {
                         cellval = ("<A HREF = \'mailto:" + cellval + "\'>" + cellval + "</A>");
                     }
@@ -3359,6 +3364,9 @@ namespace GardeVel.xl.util {
         private int CountDecimalZeros(String numeric) {
             int counter = 0;
             int startpoint = (numeric.IndexOf(bm.fe("LgA=")) + 1);
+            if ((startpoint == 0)) {
+                return counter;
+            }
             for (int i = startpoint; (i < numeric.Length); i++) {
                 if ((numeric.Substring(i, 1) != bm.fe("MAA="))) {
                     break;
