@@ -1,5 +1,5 @@
 // Writes the first sheet of a workbook, whole, as an HTML page:
-// dotnet run --project 002_GardeVelxlutil/example -- BOOK.xls OUT.htm
+// dotnet run --project GardeVelxlutil/example -- BOOK.xls OUT.htm
 using System;
 using System.IO;
 using GardeVel.xl;
