@@ -843,8 +843,7 @@ namespace GardeVel.xl.util {
             DateTime dt;
             string ftstr;
             FormulaCell fc;
-            StreamWriter out1 = new StreamWriter(ostream, Encoding.GetEncoding(bm.fe("")));
-            StreamWriter rtrn = new StreamWriter(out1.BaseStream, out1.Encoding);
+            StreamWriter writer = new StreamWriter(ostream, Encoding.GetEncoding(bm.fe("")));
             StringBuilder strBuf = new StringBuilder();
             String cellBkgdClr;
             string testDiv;
@@ -1420,9 +1419,9 @@ namespace GardeVel.xl.util {
                 strBuf.Append(bm.fe("PAAvAFQAUgA+AA0ACgA="));
             }
             strBuf.Append(bm.fe("PAAvAFQAQgBPAEQAWQA+AA0ACgA8AC8AVABBAEIATABFAD4ADQAKADwALwBEAEkAVgA+AA0ACgA8AC8AQgBPAEQAWQA+AA0ACgA8AC8ASABUAE0ATAA+AA=="));
-            rtrn.Write(strBuf.ToString());
-            rtrn.Flush();
-            rtrn.Close();
+            writer.Write(strBuf.ToString());
+            writer.Flush();
+            writer.Close();
         }
         
         /// <summary> <p>Create an HTML File [*.htm] from the required data range - Header contains Worksheet Name.</p></summary>
@@ -1493,8 +1492,7 @@ namespace GardeVel.xl.util {
             DateTime dt;
             string ftstr;
             FormulaCell fc;
-            StreamWriter out1 = new StreamWriter(ostream, Encoding.GetEncoding("unicode"));
-            StreamWriter rtrn = new StreamWriter(out1.BaseStream, out1.Encoding);
+            StreamWriter writer = new StreamWriter(ostream, Encoding.GetEncoding("unicode"));
             StringBuilder strBuf = new StringBuilder();
             strBuf.Append("<HTML>\r\n<HEAD>\r\n<CENTER><STRONG>");
             strBuf.Append(heading);
@@ -1963,9 +1961,9 @@ namespace GardeVel.xl.util {
                 strBuf.Append("</TR>\r\n");
             }
             strBuf.Append("</TBODY>\r\n</TABLE>\r\n</DIV>\r\n</BODY>\r\n</HTML>");
-            rtrn.Write(strBuf.ToString());
-            rtrn.Flush();
-            rtrn.Close();
+            writer.Write(strBuf.ToString());
+            writer.Flush();
+            writer.Close();
         }
         
         /// <summary> <p>Create an HTML Table - no comments, jsut produces the HTML for the Table, which can be added to a HTML body text.</p></summary>
