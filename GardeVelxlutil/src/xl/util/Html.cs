@@ -1062,12 +1062,11 @@ namespace GardeVel.xl.util {
                 strBuf.Append(bm.fe("PABUAFIAIABBAEwASQBHAE4APQAnAFIASQBHAEgAVAAnAD4A"));
                 rowHeight = (datasheet.getRowHeight(row) / 15);
                 if ((suppressRowNumbers != true)) {
-                    indent = (row + 1);
                     strBuf.Append(bm.fe("PABUAEQAIABBAEwASQBHAE4APQAnAEMARQBOAFQARQBSACcA"));
                     strBuf.Append(bm.fe("IABIAEUASQBHAEgAVAA9ACcA"));
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append(bm.fe("PAAvAFQARAA+AA=="));
                 }
                 int colArrayCounter = 0;
@@ -1394,12 +1393,11 @@ namespace GardeVel.xl.util {
                     strBuf.Append(bm.fe("PAAvAFQARAA+AA=="));
                 }
                 if (this.rowNumbersAtRight) {
-                    indent = (row + 1);
                     strBuf.Append(bm.fe("PABUAEQAIABBAEwASQBHAE4APQAnAEMARQBOAFQARQBSACcA"));
                     strBuf.Append(bm.fe("IABIAEUASQBHAEgAVAA9ACcA"));
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append(bm.fe("PAAvAFQARAA+AA=="));
                 }
                 strBuf.Append(bm.fe("PAAvAFQAUgA+AA0ACgA="));
@@ -1485,7 +1483,6 @@ namespace GardeVel.xl.util {
                 }
                 this.endCol = (col - 1);
             }
-            int indent;
             String cellval;
             string numFormat;
             double dd;
@@ -1551,12 +1548,11 @@ namespace GardeVel.xl.util {
                 strBuf.Append("<TR ALIGN=\'RIGHT\'>");
                 rowHeight = (datasheet.getRowHeight(row) / 15);
                 if ((suppressRowNumbers != true)) {
-                    indent = (row + 1);
                     strBuf.Append("<TD ALIGN=\'CENTER\'");
                     strBuf.Append(" HEIGHT=\'");
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append("\'>");
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append("</TD>");
                 }
                 int colArrayCounter = 0;
@@ -1936,12 +1932,11 @@ namespace GardeVel.xl.util {
                     strBuf.Append("</TD>");
                 }
                 if (this.rowNumbersAtRight) {
-                    indent = (row + 1);
                     strBuf.Append("<TD ALIGN=\'CENTER\'");
                     strBuf.Append(" HEIGHT=\'");
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append("\'>");
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append("</TD>");
                 }
                 strBuf.Append("</TR>\r\n");
@@ -2317,12 +2312,11 @@ namespace GardeVel.xl.util {
                 strBuf.Append(bm.fe("PABUAFIAIABBAEwASQBHAE4APQAnAFIASQBHAEgAVAAnAD4A"));
                 rowHeight = (datasheet.getRowHeight(row) / 15);
                 if ((suppressRowNumbers != true)) {
-                    indent = (row + 1);
                     strBuf.Append(bm.fe("PABUAEQAIABBAEwASQBHAE4APQAnAEMARQBOAFQARQBSACcA"));
                     strBuf.Append(bm.fe("IABIAEUASQBHAEgAVAA9ACcA"));
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append(bm.fe("PAAvAFQARAA+AA=="));
                 }
                 int colArrayCounter = 0;
@@ -2649,12 +2643,11 @@ namespace GardeVel.xl.util {
                     strBuf.Append(bm.fe("PAAvAFQARAA+AA=="));
                 }
                 if (this.rowNumbersAtRight) {
-                    indent = (row + 1);
                     strBuf.Append(bm.fe("PABUAEQAIABBAEwASQBHAE4APQAnAEMARQBOAFQARQBSACcA"));
                     strBuf.Append(bm.fe("IABIAEUASQBHAEgAVAA9ACcA"));
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append(bm.fe("PAAvAFQARAA+AA=="));
                 }
                 strBuf.Append(bm.fe("PAAvAFQAUgA+AA0ACgA="));
@@ -2735,7 +2728,6 @@ namespace GardeVel.xl.util {
                 }
                 this.endCol = (col - 1);
             }
-            int indent;
             String cellval;
             string numFormat;
             double dd;
@@ -2847,12 +2839,11 @@ namespace GardeVel.xl.util {
                 strBuf.Append("<TR ALIGN=\'RIGHT\'>");
                 rowHeight = (datasheet.getRowHeight(row) / 15);
                 if ((suppressRowNumbers != true)) {
-                    indent = (row + 1);
                     strBuf.Append("<TD ALIGN=\'CENTER\'");
                     strBuf.Append(" HEIGHT=\'");
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append("\'>");
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append("</TD>");
                 }
                 int colArrayCounter = 0;
@@ -3232,12 +3223,11 @@ namespace GardeVel.xl.util {
                     strBuf.Append("</TD>");
                 }
                 if (this.rowNumbersAtRight) {
-                    indent = (row + 1);
                     strBuf.Append("<TD ALIGN=\'CENTER\'");
                     strBuf.Append(" HEIGHT=\'");
                     strBuf.Append(rowHeight.ToString());
                     strBuf.Append("\'>");
-                    strBuf.Append(indent.ToString());
+                    strBuf.Append((row + 1).ToString());
                     strBuf.Append("</TD>");
                 }
                 strBuf.Append("</TR>\r\n");
