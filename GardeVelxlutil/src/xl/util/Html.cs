@@ -845,8 +845,6 @@ namespace GardeVel.xl.util {
             FormulaCell fc;
             StreamWriter writer = new StreamWriter(ostream, Encoding.GetEncoding(bm.fe("")));
             StringBuilder strBuf = new StringBuilder();
-            String cellBkgdClr;
-            string testDiv;
             int splCount = 1;
             strBuf.Append(bm.fe("PABIAFQATQBMAD4ADQAKADwASABFAEEARAA+AA0ACgA8AEMARQBOAFQARQBSAD4APABTAFQAUgBPAE4ARwA+AA=="));
             strBuf.Append(heading);
@@ -897,9 +895,8 @@ namespace GardeVel.xl.util {
                             }
                         }
                         else {
-                            testDiv = style.getFont().getColor().getHtmlDescription();
                             strBuf.Append(bm.fe(""));
-                            strBuf.Append(testDiv);
+                            strBuf.Append(style.getFont().getColor().getHtmlDescription());
                             strBuf.Append(bm.fe("OwANAAoA"));
                         }
                         strBuf.Append(bm.fe("CQBmAG8AbgB0AC0AcwBpAHoAZQA6AA=="));
@@ -985,9 +982,8 @@ namespace GardeVel.xl.util {
                             }
                             strBuf.Append(bm.fe("OwANAAoA"));
                         }
-                        cellBkgdClr = style.getBackgroundColor().getHtmlDescription();
                         strBuf.Append(bm.fe(""));
-                        strBuf.Append(cellBkgdClr);
+                        strBuf.Append(style.getBackgroundColor().getHtmlDescription());
                         strBuf.Append(bm.fe("OwANAAoA"));
                         if (style.isShrinkToFit()) {
                             strBuf.Append(bm.fe("CQBtAHMAbwAtAHQAZQB4AHQALQBjAG8AbgB0AHIAbwBsADoAcwBoAHIAaQBuAGsAdABvAGYAaQB0ADsADQAKAA=="));
@@ -2029,8 +2025,6 @@ namespace GardeVel.xl.util {
             string ftstr;
             FormulaCell fc;
             StringBuilder strBuf = new StringBuilder();
-            String cellBkgdClr;
-            string testDiv;
             int splCount = 1;
             strBuf.Append("<STYLE ID=\'XL_Styles\'>");
             strBuf.Append(bm.fe("PABTAFQAWQBMAEUAPgANAAoA"));
@@ -2084,9 +2078,8 @@ namespace GardeVel.xl.util {
                         }
                     }
                     else {
-                        testDiv = style.getFont().getColor().getHtmlDescription();
                         strBuf.Append(bm.fe(""));
-                        strBuf.Append(testDiv);
+                        strBuf.Append(style.getFont().getColor().getHtmlDescription());
                         strBuf.Append(bm.fe("OwANAAoA"));
                     }
                     strBuf.Append(bm.fe("CQBmAG8AbgB0AC0AcwBpAHoAZQA6AA=="));
@@ -2172,9 +2165,8 @@ namespace GardeVel.xl.util {
                         }
                         strBuf.Append(bm.fe("OwANAAoA"));
                     }
-                    cellBkgdClr = style.getBackgroundColor().getHtmlDescription();
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(cellBkgdClr);
+                    strBuf.Append(style.getBackgroundColor().getHtmlDescription());
                     strBuf.Append(bm.fe("OwANAAoA"));
                     if (style.isShrinkToFit()) {
                         strBuf.Append(bm.fe("CQBtAHMAbwAtAHQAZQB4AHQALQBjAG8AbgB0AHIAbwBsADoAcwBoAHIAaQBuAGsAdABvAGYAaQB0ADsADQAKAA=="));
