@@ -1698,7 +1698,7 @@ namespace GardeVel.xl.util {
                             strBuf.Append(" NOWRAP>");
                         }
                     }
-                    string cellBackColourHtml = null;
+                    string cellFontColourHtml = null;
                     if ((cell.getType() == CellType.LABEL)) {
                         cellval = cell.getContents();
                     }
@@ -1754,7 +1754,7 @@ namespace GardeVel.xl.util {
                                 }
                                 if ((numFormat.IndexOf("[Red]") > -1)) {
                                     cellval = cellval.Replace("-", "");
-                                    cellBackColourHtml = "red";
+                                    cellFontColourHtml = "red";
                                 }
                             }
                         }
@@ -1771,7 +1771,7 @@ namespace GardeVel.xl.util {
                                 }
                                 if ((numFormat.IndexOf("[Red]") > -1)) {
                                     cellval = cellval.Replace("-", "");
-                                    cellBackColourHtml = "red";
+                                    cellFontColourHtml = "red";
                                 }
                             }
                         }
@@ -1784,7 +1784,7 @@ namespace GardeVel.xl.util {
                             if ((numFormat.IndexOf("[Red]") > -1)) {
                                 numFormat = numFormat.Replace("[Red]", "");
                                 if ((dd < 0)) {
-                                    cellBackColourHtml = "red";
+                                    cellFontColourHtml = "red";
                                 }
                             }
                             cellval = dd.ToString(numFormat);
@@ -1890,10 +1890,10 @@ namespace GardeVel.xl.util {
                             cellval = ("<STRONG>" + (cellval + "</STRONG>"));
                         }
                         int pointsize = (style.getFont().getPointSize() * 8);
-                        if ((cellBackColourHtml == null)) {
-                            cellBackColourHtml = style.getFont().getColor().getHtmlDescription();
+                        if ((cellFontColourHtml == null)) {
+                            cellFontColourHtml = style.getFont().getColor().getHtmlDescription();
                         }
-                        cellval = ("<P STYLE=\'font-family:" + style.getFont().getName() + ";font-size:" + pointsize.ToString() + "%;color:" + cellBackColourHtml + "\'>" + cellval + "</P>");
+                        cellval = ("<P STYLE=\'font-family:" + style.getFont().getName() + ";font-size:" + pointsize.ToString() + "%;color:" + cellFontColourHtml + "\'>" + cellval + "</P>");
                     }
                     if (style.getFont().isStruckout()) {
                         if ((style.getFont().getScriptStyle().getDescription() == "super")) {
@@ -2985,7 +2985,7 @@ namespace GardeVel.xl.util {
                             strBuf.Append(" NOWRAP>");
                         }
                     }
-                    string cellBackColourHtml = null;
+                    string cellFontColourHtml = null;
                     if ((cell.getType() == CellType.LABEL)) {
                         cellval = cell.getContents();
                     }
@@ -3041,7 +3041,7 @@ namespace GardeVel.xl.util {
                                 }
                                 if ((numFormat.IndexOf("[Red]") > -1)) {
                                     cellval = cellval.Replace("-", "");
-                                    cellBackColourHtml = "red";
+                                    cellFontColourHtml = "red";
                                 }
                             }
                         }
@@ -3058,7 +3058,7 @@ namespace GardeVel.xl.util {
                                 }
                                 if ((numFormat.IndexOf("[Red]") > -1)) {
                                     cellval = cellval.Replace("-", "");
-                                    cellBackColourHtml = "red";
+                                    cellFontColourHtml = "red";
                                 }
                             }
                         }
@@ -3071,7 +3071,7 @@ namespace GardeVel.xl.util {
                             if ((numFormat.IndexOf("[Red]") > -1)) {
                                 numFormat = numFormat.Replace("[Red]", "");
                                 if ((dd < 0)) {
-                                    cellBackColourHtml = "red";
+                                    cellFontColourHtml = "red";
                                 }
                             }
                             cellval = dd.ToString(numFormat);
@@ -3177,10 +3177,10 @@ namespace GardeVel.xl.util {
                             cellval = ("<STRONG>" + (cellval + "</STRONG>"));
                         }
                         int pointsize = (style.getFont().getPointSize() * 8);
-                        if ((cellBackColourHtml == null)) {
-                            cellBackColourHtml = style.getFont().getColor().getHtmlDescription();
+                        if ((cellFontColourHtml == null)) {
+                            cellFontColourHtml = style.getFont().getColor().getHtmlDescription();
                         }
-                        cellval = ("<P STYLE=\'font-family:" + style.getFont().getName() + ";font-size:" + pointsize.ToString() + "%;color:" + cellBackColourHtml + "\'>" + cellval + "</P>");
+                        cellval = ("<P STYLE=\'font-family:" + style.getFont().getName() + ";font-size:" + pointsize.ToString() + "%;color:" + cellFontColourHtml + "\'>" + cellval + "</P>");
                     }
                     if (style.getFont().isStruckout()) {
                         if ((style.getFont().getScriptStyle().getDescription() == "super")) {
