@@ -933,17 +933,17 @@ namespace GardeVel.xl.util {
                         else {
                             strBuf.Append(bm.fe("CQBtAHMAbwAtAG4AdQBtAGIAZQByAC0AZgBvAHIAbQBhAHQAOgBHAGUAbgBlAHIAYQBsADsADQAKAA=="));
                         }
-                        String aatsr = style.getAlignment().getDescription();
-                        if ((aatsr == bm.fe("ZwBlAG4AZQByAGEAbAA="))) {
+                        String alignment = style.getAlignment().getDescription();
+                        if ((alignment == bm.fe("ZwBlAG4AZQByAGEAbAA="))) {
                             if ((dcell.getType() == CellType.LABEL)) {
-                                aatsr = bm.fe("bABlAGYAdAA=");
+                                alignment = bm.fe("bABlAGYAdAA=");
                             }
                             else if ((dcell.getType() == CellType.NUMBER)) {
-                                aatsr = bm.fe("");
+                                alignment = bm.fe("");
                             }
                         }
                         strBuf.Append(bm.fe(""));
-                        strBuf.Append(aatsr);
+                        strBuf.Append(alignment);
                         strBuf.Append(bm.fe("OwANAAoA"));
                         strBuf.Append(bm.fe(""));
                         strBuf.Append(style.getVerticalAlignment().getDescription());
@@ -1571,8 +1571,8 @@ namespace GardeVel.xl.util {
                         continue;
                     }
                     GardeVel.xl.format.CellFormat style = cell.getCellFormat();
-                    String aaathtml = style.getAlignment().getDescription();
-                    switch (aaathtml) {
+                    String alignment = style.getAlignment().getDescription();
+                    switch (alignment) {
                         case "left":
                             strBuf.Append(" ALIGN=\'LEFT\'");
                             break;
@@ -1594,8 +1594,8 @@ namespace GardeVel.xl.util {
                             }
                             break;
                     }
-                    String vatstr = style.getVerticalAlignment().getDescription();
-                    switch (vatstr) {
+                    String verticalAlignment = style.getVerticalAlignment().getDescription();
+                    switch (verticalAlignment) {
                         case "top":
                             strBuf.Append(" VALIGN=\'TOP\'");
                             break;
@@ -1606,10 +1606,10 @@ namespace GardeVel.xl.util {
                             strBuf.Append(" VALIGN=\'BOTTOM\'");
                             break;
                     }
-                    GardeVel.xl.format.Color cbc = style.getBackgroundColor();
-                    if ((cbc.getHtmlDescription() != "defaultbackground")) {
+                    GardeVel.xl.format.Color cellBackground = style.getBackgroundColor();
+                    if ((cellBackground.getHtmlDescription() != "defaultbackground")) {
                         strBuf.Append((" BGCOLOR=\'" 
-                                        + (cbc.getHtmlDescription() + "\'")));
+                                        + (cellBackground.getHtmlDescription() + "\'")));
                     }
                     if (this.useComments) {
                         if ((cell.getCellFeatures() != null)) {
@@ -2116,17 +2116,17 @@ namespace GardeVel.xl.util {
                     else {
                         strBuf.Append(bm.fe("CQBtAHMAbwAtAG4AdQBtAGIAZQByAC0AZgBvAHIAbQBhAHQAOgBHAGUAbgBlAHIAYQBsADsADQAKAA=="));
                     }
-                    String aatsr = style.getAlignment().getDescription();
-                    if ((aatsr == bm.fe("ZwBlAG4AZQByAGEAbAA="))) {
+                    String alignment = style.getAlignment().getDescription();
+                    if ((alignment == bm.fe("ZwBlAG4AZQByAGEAbAA="))) {
                         if ((dcell.getType() == CellType.LABEL)) {
-                            aatsr = bm.fe("bABlAGYAdAA=");
+                            alignment = bm.fe("bABlAGYAdAA=");
                         }
                         else if ((dcell.getType() == CellType.NUMBER)) {
-                            aatsr = bm.fe("");
+                            alignment = bm.fe("");
                         }
                     }
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(aatsr);
+                    strBuf.Append(alignment);
                     strBuf.Append(bm.fe("OwANAAoA"));
                     strBuf.Append(bm.fe(""));
                     strBuf.Append(style.getVerticalAlignment().getDescription());
@@ -2858,8 +2858,8 @@ namespace GardeVel.xl.util {
                         continue;
                     }
                     GardeVel.xl.format.CellFormat style = cell.getCellFormat();
-                    String aaathtml = style.getAlignment().getDescription();
-                    switch (aaathtml) {
+                    String alignment = style.getAlignment().getDescription();
+                    switch (alignment) {
                         case "left":
                             strBuf.Append(" ALIGN=\'LEFT\'");
                             break;
@@ -2881,8 +2881,8 @@ namespace GardeVel.xl.util {
                             }
                             break;
                     }
-                    String vatstr = style.getVerticalAlignment().getDescription();
-                    switch (vatstr) {
+                    String verticalAlignment = style.getVerticalAlignment().getDescription();
+                    switch (verticalAlignment) {
                         case "top":
                             strBuf.Append(" VALIGN=\'TOP\'");
                             break;
@@ -2893,10 +2893,10 @@ namespace GardeVel.xl.util {
                             strBuf.Append(" VALIGN=\'BOTTOM\'");
                             break;
                     }
-                    GardeVel.xl.format.Color cbc = style.getBackgroundColor();
-                    if ((cbc.getHtmlDescription() != "defaultbackground")) {
+                    GardeVel.xl.format.Color cellBackground = style.getBackgroundColor();
+                    if ((cellBackground.getHtmlDescription() != "defaultbackground")) {
                         strBuf.Append((" BGCOLOR=\'" 
-                                        + (cbc.getHtmlDescription() + "\'")));
+                                        + (cellBackground.getHtmlDescription() + "\'")));
                     }
                     if (this.useComments) {
                         if ((cell.getCellFeatures() != null)) {
