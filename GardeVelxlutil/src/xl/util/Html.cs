@@ -881,8 +881,8 @@ namespace GardeVel.xl.util {
                         strBuf.Append(bm.fe("DQAKAA=="));
                         strBuf.Append(bm.fe("CQB7AHAAYQBkAGQAaQBuAGcAOgAwAHAAeAA7AA0ACgA="));
                         strBuf.Append(bm.fe(""));
-                        String forstr = style.getFormat().getFormatString();
-                        if ((forstr.IndexOf(bm.fe("WwBSAGUAZABdAA==")) > -1)) {
+                        String formatString = style.getFormat().getFormatString();
+                        if ((formatString.IndexOf(bm.fe("WwBSAGUAZABdAA==")) > -1)) {
                             string numstr = dcell.getContents();
                             dd = Convert.ToDouble(numstr);
                             if ((dd < 0)) {
@@ -1182,22 +1182,22 @@ namespace GardeVel.xl.util {
                                 || (cell.getType() == CellType.NUMBER_FORMULA)) 
                                 && (cell.getType() != CellType.LABEL))) {
                         numFormat = style.getFormat().getFormatString();
-                        int dd_dec = 0;
+                        int decimals = 0;
                         if ((numFormat != null)) {
-                            dd_dec = this.CountDecimalZeros(numFormat);
+                            decimals = this.CountDecimalZeros(numFormat);
                             if (numFormat.StartsWith(bm.fe("KAAjACwAIwAjACMALgAjACkAOwAoACMALAAjACMAIwAuACMAKQA7ACMALAAjACMAIwAwAC4AMA"))) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = bm.fe("IwAsACMAIwAjAC4AIwA7ACgAIwAsACMAIwAjAC4AIwApADsAIwAsACMAIwAwAC4AMAA=");
-                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + ad3s));
-                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + ad0s));
+                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + hashes));
+                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + zeros));
                             }
                             else if ((numFormat.IndexOf(bm.fe("_);\\(0.")) > -1)) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = bm.fe("IwAuACMAOwAoACMALgAjACkAOwAwAC4AMAA=");
-                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + ad3s));
-                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + ad0s));
+                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + hashes));
+                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + zeros));
                             }
                         }
                         cellval = cell.getContents();
@@ -1217,7 +1217,7 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf(bm.fe("JAA=")) > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString((bm.fe("TgA=") + dd_dec.ToString()));
+                            cellval = dd.ToString((bm.fe("TgA=") + decimals.ToString()));
                             if (cellval.StartsWith(bm.fe("LQA="))) {
                                 cellval = cellval.Replace(bm.fe("LQA="), bm.fe("LQAkAA=="));
                             }
@@ -1235,11 +1235,11 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf(bm.fe("JQA=")) > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString((bm.fe("UAA=") + dd_dec.ToString()));
+                            cellval = dd.ToString((bm.fe("UAA=") + decimals.ToString()));
                         }
                         else if ((numFormat.IndexOf(bm.fe("XwApAA==")) > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString((bm.fe("TgA=") + dd_dec.ToString()));
+                            cellval = dd.ToString((bm.fe("TgA=") + decimals.ToString()));
                             if ((dd < 0)) {
                                 if ((numFormat.IndexOf(bm.fe("KAA=")) > -1)) {
                                     cellval = (bm.fe("KAA=") + cellval.Replace(bm.fe("LQA="), "") + bm.fe("KQA="));
@@ -1706,22 +1706,22 @@ namespace GardeVel.xl.util {
                                 || (cell.getType() == CellType.NUMBER_FORMULA)) 
                                 && (cell.getType() != CellType.LABEL))) {
                         numFormat = style.getFormat().getFormatString();
-                        int dd_dec = 0;
+                        int decimals = 0;
                         if ((numFormat != null)) {
-                            dd_dec = this.CountDecimalZeros(numFormat);
+                            decimals = this.CountDecimalZeros(numFormat);
                             if (numFormat.StartsWith("(#,##0.")) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = "#,###.#;(#,###.#);#,##0.0";
-                                numFormat = numFormat.Replace(".#", ("." + ad3s));
-                                numFormat = numFormat.Replace(".0", ("." + ad0s));
+                                numFormat = numFormat.Replace(".#", ("." + hashes));
+                                numFormat = numFormat.Replace(".0", ("." + zeros));
                             }
                             else if ((numFormat.IndexOf("_);\\(0.") > -1)) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = "#.#;(#.#);0.0";
-                                numFormat = numFormat.Replace(".#", ("." + ad3s));
-                                numFormat = numFormat.Replace(".0", ("." + ad0s));
+                                numFormat = numFormat.Replace(".#", ("." + hashes));
+                                numFormat = numFormat.Replace(".0", ("." + zeros));
                             }
                         }
                         cellval = cell.getContents();
@@ -1741,7 +1741,7 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf("$") > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString(("N" + dd_dec.ToString()));
+                            cellval = dd.ToString(("N" + decimals.ToString()));
                             if (cellval.StartsWith("-")) {
                                 cellval = cellval.Replace("-", "-$");
                             }
@@ -1760,11 +1760,11 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf("%") > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString("P" + dd_dec.ToString());
+                            cellval = dd.ToString("P" + decimals.ToString());
                         }
                         else if ((numFormat.IndexOf("_)") != -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString(("N" + dd_dec.ToString()));
+                            cellval = dd.ToString(("N" + decimals.ToString()));
                             if ((dd < 0)) {
                                 if ((numFormat.IndexOf("(") > -1)) {
                                     cellval = ("(" + (cellval.Replace("-", "") + ")"));
@@ -2058,8 +2058,8 @@ namespace GardeVel.xl.util {
                     strBuf.Append(bm.fe("DQAKAA=="));
                     strBuf.Append(bm.fe("CQB7AHAAYQBkAGQAaQBuAGcAOgAwAHAAeAA7AA0ACgA="));
                     strBuf.Append(bm.fe(""));
-                    String forstr = style.getFormat().getFormatString();
-                    if ((forstr.IndexOf(bm.fe("WwBSAGUAZABdAA==")) > -1)) {
+                    String formatString = style.getFormat().getFormatString();
+                    if ((formatString.IndexOf(bm.fe("WwBSAGUAZABdAA==")) > -1)) {
                         string numstr = dcell.getContents();
                         if (numstr.StartsWith(bm.fe("LQAsAA=="))) {
                             numstr = numstr.Replace(bm.fe("LQAsAA=="), bm.fe("LQA="));
@@ -2428,22 +2428,22 @@ namespace GardeVel.xl.util {
                                 || (cell.getType() == CellType.NUMBER_FORMULA)) 
                                 && (cell.getType() != CellType.LABEL))) {
                         numFormat = style.getFormat().getFormatString();
-                        int dd_dec = 0;
+                        int decimals = 0;
                         if ((numFormat != null)) {
-                            dd_dec = this.CountDecimalZeros(numFormat);
+                            decimals = this.CountDecimalZeros(numFormat);
                             if (numFormat.StartsWith(bm.fe("KAAjACwAIwAjACMALgAjACkAOwAoACMALAAjACMAIwAuACMAKQA7ACMALAAjACMAIwAwAC4AMA"))) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = bm.fe("IwAsACMAIwAjAC4AIwA7ACgAIwAsACMAIwAjAC4AIwApADsAIwAsACMAIwAwAC4AMAA=");
-                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + ad3s));
-                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + ad0s));
+                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + hashes));
+                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + zeros));
                             }
                             else if ((numFormat.IndexOf(bm.fe("_);\\(0.")) > -1)) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = bm.fe("IwAuACMAOwAoACMALgAjACkAOwAwAC4AMAA=");
-                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + ad3s));
-                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + ad0s));
+                                numFormat = numFormat.Replace(bm.fe("LgAjAA=="), (bm.fe("LgA=") + hashes));
+                                numFormat = numFormat.Replace(bm.fe("LgAwAA=="), (bm.fe("LgA=") + zeros));
                             }
                         }
                         cellval = cell.getContents();
@@ -2463,7 +2463,7 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf(bm.fe("JAA=")) > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString((bm.fe("TgA=") + dd_dec.ToString()));
+                            cellval = dd.ToString((bm.fe("TgA=") + decimals.ToString()));
                             if (cellval.StartsWith(bm.fe("LQA="))) {
                                 cellval = cellval.Replace(bm.fe("LQA="), bm.fe("LQAkAA=="));
                             }
@@ -2481,11 +2481,11 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf(bm.fe("JQA=")) > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString((bm.fe("UAA=") + dd_dec.ToString()));
+                            cellval = dd.ToString((bm.fe("UAA=") + decimals.ToString()));
                         }
                         else if ((numFormat.IndexOf(bm.fe("XwApAA==")) > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString((bm.fe("TgA=") + dd_dec.ToString()));
+                            cellval = dd.ToString((bm.fe("TgA=") + decimals.ToString()));
                             if ((dd < 0)) {
                                 if ((numFormat.IndexOf(bm.fe("KAA=")) > -1)) {
                                     cellval = (bm.fe("KAA=") + cellval.Replace(bm.fe("LQA="), "") + bm.fe("KQA="));
@@ -2993,22 +2993,22 @@ namespace GardeVel.xl.util {
                                 || (cell.getType() == CellType.NUMBER_FORMULA)) 
                                 && (cell.getType() != CellType.LABEL))) {
                         numFormat = style.getFormat().getFormatString();
-                        int dd_dec = 0;
+                        int decimals = 0;
                         if ((numFormat != null)) {
-                            dd_dec = this.CountDecimalZeros(numFormat);
+                            decimals = this.CountDecimalZeros(numFormat);
                             if (numFormat.StartsWith("(#,##0.")) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = "#,###.#;(#,###.#);#,##0.0";
-                                numFormat = numFormat.Replace(".#", ("." + ad3s));
-                                numFormat = numFormat.Replace(".0", ("." + ad0s));
+                                numFormat = numFormat.Replace(".#", ("." + hashes));
+                                numFormat = numFormat.Replace(".0", ("." + zeros));
                             }
                             else if ((numFormat.IndexOf("_);\\(0.") > -1)) {
-                                string ad0s = new string('0', dd_dec);
-                                string ad3s = new string('#', dd_dec);
+                                string zeros = new string('0', decimals);
+                                string hashes = new string('#', decimals);
                                 numFormat = "#.#;(#.#);0.0";
-                                numFormat = numFormat.Replace(".#", ("." + ad3s));
-                                numFormat = numFormat.Replace(".0", ("." + ad0s));
+                                numFormat = numFormat.Replace(".#", ("." + hashes));
+                                numFormat = numFormat.Replace(".0", ("." + zeros));
                             }
                         }
                         cellval = cell.getContents();
@@ -3028,7 +3028,7 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf("$") > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString(("N" + dd_dec.ToString()));
+                            cellval = dd.ToString(("N" + decimals.ToString()));
                             if (cellval.StartsWith("-")) {
                                 cellval = cellval.Replace("-", "-$");
                             }
@@ -3047,11 +3047,11 @@ namespace GardeVel.xl.util {
                         }
                         else if ((numFormat.IndexOf("%") > -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString("P" + dd_dec.ToString());
+                            cellval = dd.ToString("P" + decimals.ToString());
                         }
                         else if ((numFormat.IndexOf("_)") != -1)) {
                             dd = Convert.ToDouble(cellval);
-                            cellval = dd.ToString(("N" + dd_dec.ToString()));
+                            cellval = dd.ToString(("N" + decimals.ToString()));
                             if ((dd < 0)) {
                                 if ((numFormat.IndexOf("(") > -1)) {
                                     cellval = ("(" + (cellval.Replace("-", "") + ")"));
