@@ -841,11 +841,11 @@ namespace GardeVel.xl.util {
             string numFormat;
             double dd;
             DateTime dt;
-            string ftstr;
+            string formula;
             FormulaCell fc;
             StreamWriter writer = new StreamWriter(ostream, Encoding.GetEncoding(bm.fe("")));
             StringBuilder strBuf = new StringBuilder();
-            int splCount = 1;
+            int styleNumber = 1;
             strBuf.Append(bm.fe("PABIAFQATQBMAD4ADQAKADwASABFAEEARAA+AA0ACgA8AEMARQBOAFQARQBSAD4APABTAFQAUgBPAE4ARwA+AA=="));
             strBuf.Append(heading);
             strBuf.Append(bm.fe("PAAvAFMAVABSAE8ATgBHAD4APAAvAEMARQBOAFQARQBSAD4ADQAKADwAVABJAFQATABFAD4A"));
@@ -876,8 +876,8 @@ namespace GardeVel.xl.util {
                                 && (dcell.getType() != CellType.EMPTY))) {
                         GardeVel.xl.format.CellFormat style = dcell.getCellFormat();
                         strBuf.Append(bm.fe(""));
-                        strBuf.Append(splCount.ToString());
-                        splCount++;
+                        strBuf.Append(styleNumber.ToString());
+                        styleNumber++;
                         strBuf.Append(bm.fe("DQAKAA=="));
                         strBuf.Append(bm.fe("CQB7AHAAYQBkAGQAaQBuAGcAOgAwAHAAeAA7AA0ACgA="));
                         strBuf.Append(bm.fe(""));
@@ -1053,7 +1053,7 @@ namespace GardeVel.xl.util {
                 strBuf.Append(bm.fe("PAAvAFQAUgA+AA0ACgA="));
             }
             int rowHeight = 0;
-            splCount = 1;
+            styleNumber = 1;
             for (int row = this.startRow; row <= this.endRow; row++) {
                 strBuf.Append(bm.fe("PABUAFIAIABBAEwASQBHAE4APQAnAFIASQBHAEgAVAAnAD4A"));
                 rowHeight = (datasheet.getRowHeight(row) / 15);
@@ -1085,8 +1085,8 @@ namespace GardeVel.xl.util {
                         continue;
                     }
                     strBuf.Append(bm.fe("IABDAEwAQQBTAFMAPQB4AGwA"));
-                    strBuf.Append(splCount.ToString());
-                    splCount++;
+                    strBuf.Append(styleNumber.ToString());
+                    styleNumber++;
                     GardeVel.xl.format.CellFormat style = cell.getCellFormat();
                     if (this.useComments) {
                         if ((cell.getCellFeatures() != null)) {
@@ -1118,9 +1118,9 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                        formula = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
-                                        strBuf.Append(ftstr);
+                                        strBuf.Append(formula);
                                         strBuf.Append(bm.fe("JwA="));
                                     }
                                 }
@@ -1140,9 +1140,9 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                    formula = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
-                                    strBuf.Append(ftstr);
+                                    strBuf.Append(formula);
                                     strBuf.Append(bm.fe("JwA="));
                                 }
                             }
@@ -1162,9 +1162,9 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                formula = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
-                                strBuf.Append(ftstr);
+                                strBuf.Append(formula);
                                 strBuf.Append(bm.fe("JwA="));
                             }
                         }
@@ -1483,7 +1483,7 @@ namespace GardeVel.xl.util {
             string numFormat;
             double dd;
             DateTime dt;
-            string ftstr;
+            string formula;
             FormulaCell fc;
             StreamWriter writer = new StreamWriter(ostream, Encoding.GetEncoding("unicode"));
             StringBuilder strBuf = new StringBuilder();
@@ -1641,9 +1641,9 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                        formula = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(" TITLE=\'Formula: ");
-                                        strBuf.Append(ftstr);
+                                        strBuf.Append(formula);
                                         strBuf.Append("\'");
                                     }
                                 }
@@ -1663,9 +1663,9 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                    formula = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(" TITLE=\'Formula: ");
-                                    strBuf.Append(ftstr);
+                                    strBuf.Append(formula);
                                     strBuf.Append("\'");
                                 }
                             }
@@ -1685,9 +1685,9 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                formula = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(" TITLE=\'Formula: ");
-                                strBuf.Append(ftstr);
+                                strBuf.Append(formula);
                                 strBuf.Append("\'");
                             }
                         }
@@ -2022,10 +2022,10 @@ namespace GardeVel.xl.util {
             string numFormat;
             double dd;
             DateTime dt;
-            string ftstr;
+            string formula;
             FormulaCell fc;
             StringBuilder strBuf = new StringBuilder();
-            int splCount = 1;
+            int styleNumber = 1;
             strBuf.Append("<STYLE ID=\'XL_Styles\'>");
             strBuf.Append(bm.fe("PABTAFQAWQBMAEUAPgANAAoA"));
             strBuf.Append("   {mso-displayed-decimal-separator:\'\\.\';");
@@ -2053,8 +2053,8 @@ namespace GardeVel.xl.util {
                     }
                     GardeVel.xl.format.CellFormat style = dcell.getCellFormat();
                     strBuf.Append(bm.fe(""));
-                    strBuf.Append(splCount.ToString());
-                    splCount++;
+                    strBuf.Append(styleNumber.ToString());
+                    styleNumber++;
                     strBuf.Append(bm.fe("DQAKAA=="));
                     strBuf.Append(bm.fe("CQB7AHAAYQBkAGQAaQBuAGcAOgAwAHAAeAA7AA0ACgA="));
                     strBuf.Append(bm.fe(""));
@@ -2299,7 +2299,7 @@ namespace GardeVel.xl.util {
                 strBuf.Append(bm.fe("PAAvAFQAUgA+AA0ACgA="));
             }
             int rowHeight = 0;
-            splCount = 1;
+            styleNumber = 1;
             for (int row = this.startRow; row <= this.endRow; row++) {
                 strBuf.Append(bm.fe("PABUAFIAIABBAEwASQBHAE4APQAnAFIASQBHAEgAVAAnAD4A"));
                 rowHeight = (datasheet.getRowHeight(row) / 15);
@@ -2331,8 +2331,8 @@ namespace GardeVel.xl.util {
                         continue;
                     }
                     strBuf.Append(bm.fe("IABDAEwAQQBTAFMAPQB4AGwA"));
-                    strBuf.Append(splCount.ToString());
-                    splCount++;
+                    strBuf.Append(styleNumber.ToString());
+                    styleNumber++;
                     GardeVel.xl.format.CellFormat style = cell.getCellFormat();
                     if (this.useComments) {
                         if ((cell.getCellFeatures() != null)) {
@@ -2364,9 +2364,9 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                        formula = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
-                                        strBuf.Append(ftstr);
+                                        strBuf.Append(formula);
                                         strBuf.Append(bm.fe("JwA="));
                                     }
                                 }
@@ -2386,9 +2386,9 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                    formula = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
-                                    strBuf.Append(ftstr);
+                                    strBuf.Append(formula);
                                     strBuf.Append(bm.fe("JwA="));
                                 }
                             }
@@ -2408,9 +2408,9 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                formula = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(bm.fe("IABUAEkAVABMAEUAPQAnAEYAbwByAG0AdQBsAGEAOgAgAA=="));
-                                strBuf.Append(ftstr);
+                                strBuf.Append(formula);
                                 strBuf.Append(bm.fe("JwA="));
                             }
                         }
@@ -2724,7 +2724,7 @@ namespace GardeVel.xl.util {
             string numFormat;
             double dd;
             DateTime dt;
-            string ftstr;
+            string formula;
             FormulaCell fc;
             StringBuilder strBuf = new StringBuilder();
             int colwidth;
@@ -2928,9 +2928,9 @@ namespace GardeVel.xl.util {
                                                     || (cell.getType() == CellType.DATE_FORMULA)) 
                                                     || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                         fc = ((FormulaCell)(cell));
-                                        ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                        formula = WebUtility.HtmlEncode(fc.getFormula());
                                         strBuf.Append(" TITLE=\'Formula: ");
-                                        strBuf.Append(ftstr);
+                                        strBuf.Append(formula);
                                         strBuf.Append("\'");
                                     }
                                 }
@@ -2950,9 +2950,9 @@ namespace GardeVel.xl.util {
                                                 || (cell.getType() == CellType.DATE_FORMULA)) 
                                                 || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                     fc = ((FormulaCell)(cell));
-                                    ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                    formula = WebUtility.HtmlEncode(fc.getFormula());
                                     strBuf.Append(" TITLE=\'Formula: ");
-                                    strBuf.Append(ftstr);
+                                    strBuf.Append(formula);
                                     strBuf.Append("\'");
                                 }
                             }
@@ -2972,9 +2972,9 @@ namespace GardeVel.xl.util {
                                             || (cell.getType() == CellType.DATE_FORMULA)) 
                                             || (cell.getType() == CellType.FORMULA_ERROR)))) {
                                 fc = ((FormulaCell)(cell));
-                                ftstr = WebUtility.HtmlEncode(fc.getFormula());
+                                formula = WebUtility.HtmlEncode(fc.getFormula());
                                 strBuf.Append(" TITLE=\'Formula: ");
-                                strBuf.Append(ftstr);
+                                strBuf.Append(formula);
                                 strBuf.Append("\'");
                             }
                         }
