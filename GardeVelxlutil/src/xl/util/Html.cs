@@ -3357,18 +3357,18 @@ namespace GardeVel.xl.util {
         }
         
         // Convert alphanumeric column to numeric representation (Excel Column Emulation)
-        private int ColumnLettersToNumber(String inval) {
+        private int ColumnLettersToNumber(String letters) {
             int answer;
             int offset = 0;
-            inval = inval.ToUpper();
-            if ((inval.Length == 1)) {
-                return ((this.GetAsciiValue(inval) - 64) 
+            letters = letters.ToUpper();
+            if ((letters.Length == 1)) {
+                return ((this.GetAsciiValue(letters) - 64) 
                             - 1);
             }
-            if ((inval.Length == 2)) {
-                answer = (this.GetAsciiValue(inval.Substring(0, 1)) - 64);
+            if ((letters.Length == 2)) {
+                answer = (this.GetAsciiValue(letters.Substring(0, 1)) - 64);
                 offset = ((answer * 26) 
-                            + (this.GetAsciiValue(inval.Substring(1, 1)) - 64));
+                            + (this.GetAsciiValue(letters.Substring(1, 1)) - 64));
                 offset = (offset - 1);
             }
             if ((offset > 255)) {
@@ -3378,8 +3378,8 @@ namespace GardeVel.xl.util {
         }
         
         // Return the value of the ASCII character
-        private int GetAsciiValue(String cell) {
-            return Encoding.ASCII.GetBytes(cell)[0];
+        private int GetAsciiValue(String letter) {
+            return Encoding.ASCII.GetBytes(letter)[0];
         }
     }
 }
